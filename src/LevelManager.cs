@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Level-select menu controller. Every level and mission button shares one click handler, so
@@ -93,12 +94,6 @@ public class LevelManager:MonoBehaviour
 				UIEventListener.Get (Button_L3M4).onClick += myclick;
 				UIEventListener.Get (Button_L3M5).onClick += myclick;
 				
-				UIEventListener.Get (Button_L3M1).onClick += myclick;
-				UIEventListener.Get (Button_L3M2).onClick += myclick;
-				UIEventListener.Get (Button_L3M3).onClick += myclick;
-				UIEventListener.Get (Button_L3M4).onClick += myclick;
-				UIEventListener.Get (Button_L3M5).onClick += myclick;
-				
 				UIEventListener.Get (Button_L4M1).onClick += myclick;
 				UIEventListener.Get (Button_L4M2).onClick += myclick;
 				UIEventListener.Get (Button_L4M3).onClick += myclick;
@@ -114,7 +109,25 @@ public class LevelManager:MonoBehaviour
 		/// </summary>
 		public void myclick (GameObject btn)
 		{
-
+				GameObject[] levels = { Buttonlevel_1, Buttonlevel_2, Buttonlevel_3, Buttonlevel_4 };
+				GameObject[] panels = { MissionPanel_L1, MissionPanel_L2, MissionPanel_L3, MissionPanel_L4 };
+				GameObject[,] missions = {
+						{ Button_L1M1, Button_L1M2, Button_L1M3, Button_L1M4, Button_L1M5 },
+						{ Button_L2M1, Button_L2M2, Button_L2M3, Button_L2M4, Button_L2M5 },
+						{ Button_L3M1, Button_L3M2, Button_L3M3, Button_L3M4, Button_L3M5 },
+						{ Button_L4M1, Button_L4M2, Button_L4M3, Button_L4M4, Button_L4M5 }
+				};
+				for (int level = 0; level < 4; level++) {
+						if (btn == levels [level])
+								panels [level].SetActive (true);
+						for (int mission = 0; mission < 5; mission++) {
+								if (btn == missions [level, mission]) {
+										PlayerPrefs.SetInt ("Level", level + 1);
+										PlayerPrefs.SetInt ("Mission", mission + 1);
+										SceneManager.LoadScene ("GamePlay");
+								}
+						}
+				}
 		}
 					
 

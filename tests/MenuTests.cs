@@ -131,4 +131,25 @@ public class MenuTests : IDisposable
         Assert.Equal(2, Printed("AdMob rewarded video"));
     }
 
+    [Fact]
+    public void ChoosingALevelAndAMissionSavesThemAndLoadsGamePlayOnce()
+    {
+        scene.Line("PlayButton");
+        scene.Line("Buttonlevel_2");
+        Assert.True(Shown("MissionPanel_L2") && !Shown("MissionPanel_L3"));
+        scene.Line("Button_L2M3");
+        Assert.Equal(2, PlayerPrefs.GetInt("Level"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Mission"));
+        Assert.Equal(1, Printed("Loading scene GamePlay"));
+
+        scene.Line("Buttonlevel_3");
+        scene.Line("Button_L3M1");
+        Assert.Equal(3, PlayerPrefs.GetInt("Level"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Mission"));
+        Assert.Equal(2, Printed("Loading scene GamePlay"));
+
+        scene.Line("Buttonlevel_5");
+        Assert.Equal(2, Printed("Loading scene GamePlay"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Level"));
+    }
 }
