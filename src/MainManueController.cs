@@ -49,10 +49,10 @@ public class MainManueController : MonoBehaviour
         {
             SoundOnButton.SetActive(false);
             SoundOffButton.SetActive(true);
-            // Matches the click handler: when sound is saved as off, the music-off button shows
-            // whatever the music setting is.
-            MusicOnButton.SetActive(false);
-            MusicOffButton.SetActive(true);
+            // Music may have been turned back on after sound was turned off, so the music buttons
+            // still follow the saved music setting that Update plays by.
+            MusicOnButton.SetActive(PlayerPrefs.GetInt("Music") == 0);
+            MusicOffButton.SetActive(PlayerPrefs.GetInt("Music") != 0);
         }
     }
 

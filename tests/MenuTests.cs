@@ -64,11 +64,14 @@ public class MenuTests : IDisposable
     }
 
     [Fact]
-    public void SoundSavedOffShowsMusicOffAtStartWhateverMusicIsSaved()
+    public void MusicTurnedBackOnWithSoundOffIsShownOnAtTheNextStart()
     {
-        PlayerPrefs.SetInt("Sound", 1);
+        scene.Line("SoundOnButton");
+        scene.Line("MusicOffButton");
         MenuScene again = new MenuScene();
-        Assert.True(again.objects["MusicOffButton"].activeSelf);
+        Assert.True(MusicPlaying(again));
+        Assert.True(again.objects["MusicOnButton"].activeSelf);
+        Assert.False(again.objects["MusicOffButton"].activeSelf);
         Assert.False(again.objects["SoundOnButton"].activeSelf);
     }
 
