@@ -117,10 +117,10 @@ public class LevelManager:MonoBehaviour
 						{ Button_L3M1, Button_L3M2, Button_L3M3, Button_L3M4, Button_L3M5 },
 						{ Button_L4M1, Button_L4M2, Button_L4M3, Button_L4M4, Button_L4M5 }
 				};
-				for (int level = 0; level < 4; level++) {
+				for (int level = 0; level < levels.Length; level++) {
 						if (btn == levels [level])
 								panels [level].SetActive (true);
-						for (int mission = 0; mission < 5; mission++) {
+						for (int mission = 0; mission < missions.GetLength (1); mission++) {
 								if (btn == missions [level, mission]) {
 										PlayerPrefs.SetInt ("Level", level + 1);
 										PlayerPrefs.SetInt ("Mission", mission + 1);
